@@ -16,7 +16,7 @@ namespace VHSSetupActions
 			p.StartInfo.FileName = devenvPath;
 			p.StartInfo.Arguments = "/setup";
 			p.Start();
-			System.Threading.Timer t = new System.Threading.Timer(new System.Threading.TimerCallback(KillProcess), p, 10000, -1);
+			System.Threading.Timer t = new System.Threading.Timer(new System.Threading.TimerCallback(KillProcess), p, 10000, System.Threading.Timeout.Infinite);
 			p.WaitForExit();
 			Console.WriteLine(" done!");
 			Console.Write("Creating GHCPATH environment variable...");
